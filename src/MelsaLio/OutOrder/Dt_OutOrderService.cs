@@ -1,13 +1,11 @@
 using DORDEBEX_Core;
 using DORDEBEX_Core.BaseServices;
-using DORDEBEX_IStorageInOrderRepository;
 using DORDEBEX_IStorageOutOrderRepository;
 using DORDEBEX_IStorageOutOrderServices;
 using DORDEBEX_Model.Models;
 using Mapster;
 using SqlSugar;
 using DORDEBEX_DTO.InOrder;
-using DORDEBEX_IStorageTaskRepository;
 using DORDEBEX_IBusinessesRepository;
 
 namespace MelsaLio
