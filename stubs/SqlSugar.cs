@@ -8,7 +8,7 @@ namespace SqlSugar
     {
         private readonly Dictionary<Type, List<object>> tables = new();
 
-        internal static int Id(object row) => (int)row.GetType().GetProperty("Id")!.GetValue(row)!;
+        internal static int Id(object row) => ((dynamic)row).Id;
 
         private static object Copy(object row) => row.GetType().GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(row, null)!;
 
@@ -17,7 +17,7 @@ namespace SqlSugar
         private int Insert(object row)
         {
             var table = Table(row.GetType());
-            row.GetType().GetProperty("Id")!.SetValue(row, table.Count == 0 ? 1 : table.Max(Id) + 1);
+            ((dynamic)row).Id = table.Count == 0 ? 1 : table.Max(Id) + 1;
             table.Add(Copy(row));
             return 1;
         }
@@ -51,7 +51,6 @@ namespace SqlSugar
         }
 
         public int ExecuteCommand() => rows.Sum(run);
-        public Task<int> ExecuteCommandAsync() => Task.FromResult(ExecuteCommand());
         public int ExecuteReturnIdentity() => ExecuteCommand() > 0 ? SqlSugarClient.Id(row!) : 0;
     }
 

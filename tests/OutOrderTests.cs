@@ -25,11 +25,13 @@ namespace MelsaLio.Tests
         {
             order.ExecutedDetails = 2;
             Assert.EndsWith("详情", await Outbound(new DtStockInfo { Lot = "L", Status = 1 }));
-            Assert.EndsWith("的出库单", await Outbound(new Dt_OutOrderDetail { OrderNo = "A", Lot = "L" }));
+            Assert.EndsWith("的出库单", await Outbound(new Dt_OutOrderDetail { OrderNo = "A", Lot = "L", OutQuantity = 1 }));
             Assert.EndsWith("仓库", await Outbound(order));
             Assert.Equal("暂无库存信息", await Outbound(new Dt_Store()));
-            Assert.Equal("库存不足选择", await Outbound(new DtStockInfo { Lot = "M", Volume = 1 }));
-            Assert.Null(await Outbound(new DtStockInfo { Lot = "L", Volume = 1 }));
+            Assert.Equal("库存不足选择", await Outbound(new DtStockInfo { Lot = "M", Volume = 2 }));
+            Assert.Equal("库存不足选择", await Outbound(new DtStockInfo { Lot = "L", Volume = 1 }));
+            Assert.Null(await Outbound(new DtStockInfo { Lot = "L", Volume = 2 }));
+            Assert.Single((List<DtStockInfo>)(await service.GetOutboundStockAsync("A")).Data);
             Assert.Equal((int)OutOrderStatusEnum.FinishOut, (await service.Repository.FindAsync(o => true)).Status);
         }
 

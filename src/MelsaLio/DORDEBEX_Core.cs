@@ -10,6 +10,8 @@ namespace DORDEBEX_Core
         public bool Status => Message == null;
 
         public string Message { get; set; }
+
+        public object Data { get; set; }
     }
 
     public interface IRepository<TEntity>
@@ -27,6 +29,6 @@ namespace DORDEBEX_Core
 
         public Task<TEntity> FindAsync(Expression<Func<TEntity, bool>> where) => Db.Queryable<TEntity>().FirstAsync(where);
 
-        public async Task<bool> UpdateAsync(TEntity entity) => await Db.Updateable(entity).ExecuteCommandAsync() > 0;
+        public Task<bool> UpdateAsync(TEntity entity) => Task.FromResult(Db.Updateable(entity).ExecuteCommand() > 0);
     }
 }

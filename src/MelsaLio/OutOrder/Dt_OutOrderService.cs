@@ -47,14 +47,12 @@ namespace MelsaLio
             }
 
             var outOrderDto = outOrderInfo.Adapt<OutOrderDto>();
-            var outOrderDetailDto = orderDetailInfo.Adapt<OutOrderDetailDto>();
             var listOutOrderDetailDto = orderDetailInfo.Adapt<List<OutOrderDetailDto>>();
             outOrderDto.Details = listOutOrderDetailDto;
 
             filteredStocks = filteredStocks
-           .Where(con => outOrderDto.Details.Any(a => a.Lot == con.Lot)
-                    && con.Volume > outOrderDetailDto.OutQuantity
-                    && con.Volume > outOrderDetailDto.OutQuantity)
+           .Where(con => outOrderDto.Details.Any(a => a.Lot == con.Lot
+                    && con.Volume > a.OutQuantity))
            .ToList();
 
 
@@ -64,6 +62,8 @@ namespace MelsaLio
                 response.Message = "库存不足选择";
                 return response;
             }
+
+            response.Data = picksStockArr;
 
             if (response.Status)
             {
