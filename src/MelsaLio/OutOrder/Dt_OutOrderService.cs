@@ -56,14 +56,14 @@ namespace MelsaLio
            .ToList();
 
 
-            var picksStockArr = PickStocks(filteredStocks);
-            if (picksStockArr.Count == 0)
+            var pickedStocks = PickStocks(filteredStocks);
+            if (pickedStocks.Count == 0)
             {
                 response.Message = "库存不足选择";
                 return response;
             }
 
-            response.Data = picksStockArr;
+            response.Data = pickedStocks;
 
             if (response.Status)
             {
