@@ -47,8 +47,7 @@ namespace MelsaLio
             }
 
             var outOrderDto = outOrderInfo.Adapt<OutOrderDto>();
-            var listOutOrderDetailDto = orderDetailInfo.Adapt<List<OutOrderDetailDto>>();
-            outOrderDto.Details = listOutOrderDetailDto;
+            outOrderDto.Details = orderDetailInfo.Adapt<List<OutOrderDetailDto>>();
 
             filteredStocks = filteredStocks
            .Where(con => outOrderDto.Details.Any(a => a.Lot == con.Lot
